@@ -79,7 +79,7 @@ public class Host
 		click.target.SendMessage(handler);
 	}
 
-	public void Run(float seconds)
+	void Run(float seconds)
 	{
 		Engine.Run(seconds);
 		Show();

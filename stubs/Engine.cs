@@ -18,7 +18,7 @@ namespace UnityEngine
 		static string nextLevel;
 		internal static double time, fixedTime;
 		internal static int frame;
-		public static float frameTime = 1f / 60;
+		const float frameTime = 1f / 60;
 		public static bool quit;
 		// Where PlayerPrefs are kept between runs; null keeps them in memory only.
 		public static string prefsPath;
