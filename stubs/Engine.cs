@@ -181,7 +181,6 @@ namespace UnityEngine
 		{
 			return Engine.Clone((GameObject)original, position);
 		}
-		public override string ToString() { return name; }
 	}
 
 	public class Component : Object
@@ -207,9 +206,14 @@ namespace UnityEngine
 	{
 		internal bool awoken, started;
 
+		MethodInfo Method(string name)
+		{
+			return GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+		}
+
 		internal void Invoke(string method)
 		{
-			MethodInfo m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+			MethodInfo m = Method(method);
 			if (m == null) return;
 			try
 			{
@@ -222,10 +226,7 @@ namespace UnityEngine
 			}
 		}
 
-		internal bool Has(string method)
-		{
-			return GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
-		}
+		internal bool Has(string method) { return Method(method) != null; }
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
