@@ -129,7 +129,7 @@ public static class Scenes
 		GameObject player = Obj("Cube", null, 0, 0.635f, StartZ);
 		player.tag = "Player";
 		Server server = player.AddComponent<Server>();
-		player.AddComponent<LeaderBoardUpdate>().leaderListScore = new int[LeaderRows + 1];
+		player.AddComponent<LeaderBoardUpdate>().leaderListScore = new int[LeaderRows];
 		GameObject model = Obj("CubeModel", player.transform, 0, 0.635f, StartZ);
 		CubeEffects effects = model.AddComponent<CubeEffects>();
 		effects.rotateXskin = new[] { false, true, false, true, false, true };
@@ -140,10 +140,8 @@ public static class Scenes
 		effects.cube = model.transform;
 		effects.cubeParent = player.transform;
 
-		// The start floor is under the cube and is not a target; the laid floors lead to the
-		// first spawning one at z -23.5.
+		// The start floor is under the cube; the laid floors lead to the first spawning one at z -23.5.
 		GameObject start = Floor(StartZ, crystal, axe, false);
-		start.tag = "Untagged";
 		float z = StartZ;
 		foreach (float gap in new[] { SmallGap, BigGap, SmallGap, SmallGap, BigGap, SmallGap })
 		{
@@ -260,7 +258,7 @@ public static class Scenes
 	{
 		RESETDATA reset = Obj("RESETDATA").AddComponent<RESETDATA>();
 		reset.bg = true;
-		reset.posScoreMAX = LeaderRows + 1;
+		reset.posScoreMAX = LeaderRows;
 		reset.objectMAX = skinNames.Length;
 		reset.scoreMax = shopPriceMoney.Length;
 		reset.recMax = shopPriceRecord.Length;

@@ -76,9 +76,9 @@ public class OutsideTests : Game
 	[Fact]
 	public void ResetClearsEverySaveAndLeavesSkinZero()
 	{
-		Start("HIGHTSCORE=40", "MONEY=70", "LEADERBOARD10=3", "OBJECTBUY3=1", "OBJECTSET3=1", "OBJECTSETSKIN=3", "SOUND=1", "SHOWSHOPSCORE1=1");
+		Start("HIGHTSCORE=40", "MONEY=70", "LEADERBOARD9=3", "OBJECTBUY3=1", "OBJECTSET3=1", "OBJECTSETSKIN=3", "SOUND=1", "SHOWSHOPSCORE1=1");
 		Press("RESETDATA");
-		foreach (string key in new[] { "HIGHTSCORE", "MONEY", "LEADERBOARD10", "OBJECTBUY3", "OBJECTSET3", "OBJECTSETSKIN", "SOUND", "SHOWSHOPSCORE1" })
+		foreach (string key in new[] { "HIGHTSCORE", "MONEY", "LEADERBOARD9", "OBJECTBUY3", "OBJECTSET3", "OBJECTSETSKIN", "SOUND", "SHOWSHOPSCORE1" })
 			Assert.Equal(0, PlayerPrefs.GetInt(key));
 		Assert.Equal(1, PlayerPrefs.GetInt("OBJECTSET0") & PlayerPrefs.GetInt("OBJECTBUY0"));
 		Assert.DoesNotContain(Engine.Objects, o => o.GetComponent<RESETDATA>());

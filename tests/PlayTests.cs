@@ -129,6 +129,9 @@ public class PlayTests : Game
 	public void ScoreEntersTheStoredTableInOrderAndPushesTheLastOff()
 	{
 		Start(Enumerable.Range(0, Scenes.LeaderRows).Select(i => "LEADERBOARD" + i + "=" + (20 - 2 * i)).ToArray());
+		Server.counJump = 1;
+		server.gameObject.SendMessage("SETINBOARD");
+		Assert.Equal(2, PlayerPrefs.GetInt("LEADERBOARD9"));
 		Server.counJump = 15;
 		server.gameObject.SendMessage("SETINBOARD");
 		int[] table = Enumerable.Range(0, Scenes.LeaderRows).Select(i => PlayerPrefs.GetInt("LEADERBOARD" + i)).ToArray();

@@ -16,8 +16,7 @@ public class LeaderBoardUpdate : MonoBehaviour
 
 	public virtual void SETINBOARD()
 	{
-		// Reads every slot but the last, which keeps its serialized value.
-		for (; posScore < leaderListScore.Length - 1; posScore++)
+		for (; posScore < leaderListScore.Length; posScore++)
 		{
 			leaderListScore[posScore] = PlayerPrefs.GetInt("LEADERBOARD" + posScore);
 		}

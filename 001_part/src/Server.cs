@@ -140,9 +140,8 @@ public class Server : MonoBehaviour
         GameObject cube = null;
 
         // Picks the floor with the greatest z that is still below the cube's z, which is the next
-        // platform ahead. The first entry seeds the search even if it lies behind the cube. With
-        // no tagged floors, cube stays null and SendMessage throws. The byte index wraps past 255
-        // floors.
+        // platform ahead. With no tagged floor ahead, cube stays null and SendMessage throws. The
+        // byte index wraps past 255 floors.
         for (byte iCube = (byte)0; iCube < floorArr.Length; iCube++)
         {
             if(cube)
@@ -151,7 +150,7 @@ public class Server : MonoBehaviour
                     if (floorArr[iCube].transform.position.z > cube.transform.position.z)
                         cube = floorArr[iCube];
             }
-            else
+            else if (floorArr[iCube].transform.position.z < this.cube.position.z)
             {
                 cube = floorArr[iCube];
             }
@@ -484,10 +483,10 @@ public class Server : MonoBehaviour
         // Restores the time scale, because a scene reload after pausing would otherwise stay
         // frozen.
         Time.timeScale = 1;
-        while (cameraPos.position.y > 6.28f)
+        while (cameraPos.position.y > 6.29f)
         {
-            // Each step covers a quarter of the remaining gap to 6.28, so the loop relies on the
-            // final snap to finish.
+            // Each step covers a quarter of the remaining gap to 6.28, which never closes in
+            // floats, so the loop stops within 0.01 of it and the final snap finishes.
             var offsetCam = cameraPos.position.y - (cameraPos.position.y - 6.28f) / 4;
             var offCamVec = cameraPos.position;
             offCamVec.y = offsetCam;

@@ -319,8 +319,9 @@ public class SHOP : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		// Eases the camera down, each step covering a quarter of the remaining gap: from y 10.28
-		// the next is 9.28, then 8.53. The final assignment lands exactly on 6.28.
-		while (cameraPos.position.y > 6.28f)
+		// the next is 9.28, then 8.53. The gap never closes in floats, so the loop stops within 0.01
+		// of it and the final assignment lands exactly on 6.28.
+		while (cameraPos.position.y > 6.29f)
 		{
 			Vector3 stepPos = cameraPos.position;
 			stepPos.y = cameraPos.position.y - ((cameraPos.position.y - 6.28f) / 4);

@@ -5,8 +5,8 @@ using System.Net.Security;
 
 public class MailClient {
 	public MailClient(string smtpServer, int port, string from, string fromName, string password, string username, string mailto, string message) {
-		SmtpClient client = new SmtpClient(smtpServer);
-		MailMessage mail = new MailMessage();		
+		using SmtpClient client = new SmtpClient(smtpServer);
+		using MailMessage mail = new MailMessage();		
 
 		// Mail and subject
 		mail.From = new MailAddress(from, fromName);
@@ -22,7 +22,6 @@ public class MailClient {
         ServicePointManager.ServerCertificateValidationCallback = delegate(object s, System.Security.Cryptography.X509Certificates.X509Certificate
 		certificate, System.Security.Cryptography.X509Certificates.X509Chain chain, SslPolicyErrors sslPolicyErrors) { return sslPolicyErrors == SslPolicyErrors.None; };               
 		client.Send(mail);
-		mail.Dispose();
 		Debug.Log ("Success");
 	}
 }
