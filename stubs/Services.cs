@@ -1,6 +1,6 @@
 // Stand-ins for the outside services the scripts reach: the ad service (full-screen ads and the
-// banner), the in-app store plug-in, and the Boo runtime's string addition. Nothing is shown,
-// paid or sent: each prints what would happen.
+// banner) and the in-app store plug-in. Nothing is shown, paid or sent: each prints what would
+// happen.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -76,13 +76,5 @@ namespace OnePF
 		{
 			Console.WriteLine("store: " + (skus.ContainsKey(sku) ? skus[sku] : sku) + " not bought (unpaid)");
 		}
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static string op_Addition(object lhs, object rhs) { return string.Concat(lhs, rhs); }
 	}
 }

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class SHOP : MonoBehaviour
@@ -150,10 +149,10 @@ public class SHOP : MonoBehaviour
 		{
 			// buy is 2 minus the stored OBJECTBUY flag: a missing key reads 0, giving 2 (not
 			// owned, price shown); a stored 1 gives 1 (owned).
-			buy = (byte)(2 - PlayerPrefs.GetInt(RuntimeServices.op_Addition("OBJECTBUY", arrPos)));
+			buy = (byte)(2 - PlayerPrefs.GetInt("OBJECTBUY" + arrPos));
 			if (buy == 2)
 			{
-				priceText.text = RuntimeServices.op_Addition(price, " CRYSTALS");
+				priceText.text = price + " CRYSTALS";
 
 				if (PlayerPrefs.GetInt("MONEY") >= price)
 				{
@@ -164,7 +163,7 @@ public class SHOP : MonoBehaviour
 					buyText.text = "NOT ENOUGH CRYSTALS";
 				}
 			}
-			else if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("OBJECTSET", arrPos)) == 1)
+			else if (PlayerPrefs.GetInt("OBJECTSET" + arrPos) == 1)
 			{
 				buyText.text = "SET";
 				priceText.text = "OPENED";
@@ -179,7 +178,7 @@ public class SHOP : MonoBehaviour
 		{
 			if (buy == 1)
 			{
-				if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("OBJECTSET", arrPos)) == 1)
+				if (PlayerPrefs.GetInt("OBJECTSET" + arrPos) == 1)
 				{
 					buyText.text = "SET";
 				}
@@ -192,8 +191,8 @@ public class SHOP : MonoBehaviour
 			}
 			else
 			{
-				priceText.text = RuntimeServices.op_Addition(price, " SCORE");
-				buyText.text = RuntimeServices.op_Addition("YOUR SCORE ", PlayerPrefs.GetInt("HIGHTSCORE"));
+				priceText.text = price + " SCORE";
+				buyText.text = "YOUR SCORE " + PlayerPrefs.GetInt("HIGHTSCORE");
 			}
 		}
 	}
@@ -227,11 +226,11 @@ public class SHOP : MonoBehaviour
 					// afterwards.
 					for (int i = 0; i < skinsArr.Length; i++)
 					{
-						PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTSET", i), 0);
+						PlayerPrefs.SetInt("OBJECTSET" + i, 0);
 					}
 
-					PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTSET", arrPos), 1);
-					PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTBUY", arrPos), 1);
+					PlayerPrefs.SetInt("OBJECTSET" + arrPos, 1);
+					PlayerPrefs.SetInt("OBJECTBUY" + arrPos, 1);
 
 					PlayerPrefs.SetInt("OBJECTSETSKIN", arrPos);
 
@@ -247,11 +246,11 @@ public class SHOP : MonoBehaviour
 
 					for (int i = 0; i < skinsArr.Length; i++)
 					{
-						PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTSET", i), 0);
+						PlayerPrefs.SetInt("OBJECTSET" + i, 0);
 					}
 
-					PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTSET", arrPos), 1);
-					PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTBUY", arrPos), 1);
+					PlayerPrefs.SetInt("OBJECTSET" + arrPos, 1);
+					PlayerPrefs.SetInt("OBJECTBUY" + arrPos, 1);
 
 					PlayerPrefs.SetInt("OBJECTSETSKIN", arrPos);
 
@@ -267,11 +266,11 @@ public class SHOP : MonoBehaviour
 
 					for (int i = 0; i < skinsArr.Length; i++)
 					{
-						PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTSET", i), 0);
+						PlayerPrefs.SetInt("OBJECTSET" + i, 0);
 					}
 
-					PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTSET", arrPos), 1);
-					PlayerPrefs.SetInt(RuntimeServices.op_Addition("OBJECTBUY", arrPos), 1);
+					PlayerPrefs.SetInt("OBJECTSET" + arrPos, 1);
+					PlayerPrefs.SetInt("OBJECTBUY" + arrPos, 1);
 
 					PlayerPrefs.SetInt("OBJECTSETSKIN", arrPos);
 
@@ -293,7 +292,7 @@ public class SHOP : MonoBehaviour
 		{
 			if (shopPriceMoney[i] <= PlayerPrefs.GetInt("MONEY"))
 			{
-				PlayerPrefs.SetInt(RuntimeServices.op_Addition("SHOWSHOPMON", i), 1);
+				PlayerPrefs.SetInt("SHOWSHOPMON" + i, 1);
 			}
 		}
 
@@ -301,7 +300,7 @@ public class SHOP : MonoBehaviour
 		{
 			if (shopPriceRecord[m] <= PlayerPrefs.GetInt("HIGHTSCORE"))
 			{
-				PlayerPrefs.SetInt(RuntimeServices.op_Addition("SHOWSHOPSCORE", m), 1);
+				PlayerPrefs.SetInt("SHOWSHOPSCORE" + m, 1);
 			}
 		}
 
