@@ -97,7 +97,7 @@ public static class Scenes
 		money.money = Obj("Gem", crystal.transform, 0, 0.7f, NewFloorZ).transform;
 		GameObject text = Obj("PlusText", crystal.transform, 0, 0.7f, NewFloorZ);
 		money.textMoney = text;
-		c rise = text.AddComponent<c>();
+		MoneyText rise = text.AddComponent<MoneyText>();
 		rise.textPos = text.transform;
 		rise.textMesh = text.AddComponent<TextMesh>();
 		rise.textMesh.text = "+1";

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class c : MonoBehaviour
+public class MoneyText : MonoBehaviour
 {
 	public Transform textPos;
 
