@@ -12,8 +12,7 @@ public class Axe : MonoBehaviour
 
 	public virtual void Start()
 	{
-		GameObject gameObject = GameObject.FindWithTag("Player");
-		cube = gameObject.transform;
+		cube = GameObject.FindWithTag("Player").transform;
 	}
 
 	public virtual void Update()

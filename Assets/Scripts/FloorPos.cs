@@ -12,8 +12,7 @@ public class FloorPos : MonoBehaviour
 
 	public virtual void Start()
 	{
-		GameObject gameObject = GameObject.FindWithTag("Player");
-		cube = gameObject.transform;
+		cube = GameObject.FindWithTag("Player").transform;
 	}
 
 	/// <summary>

@@ -8,7 +8,7 @@ public class MAILSEND : MonoBehaviour {
 
 	public void OnClick() {
 		if (Messagefield.text != string.Empty) {
-			MailClient mailClient = new MailClient(
+			new MailClient(
                 smtpServer, 
                 port, 
                 from, 

@@ -16,8 +16,7 @@ public class MoneyServer : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator Start()
 	{
-		GameObject gameObject = GameObject.FindWithTag("Player");
-		cube = gameObject.transform;
+		cube = GameObject.FindWithTag("Player").transform;
 		// Fast playback puts the effect at its running state before normal speed resumes.
 		particalMoney.playbackSpeed = 50f;
 		yield return new WaitForSeconds(0.1f);
@@ -26,7 +25,7 @@ public class MoneyServer : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if ((bool)money && !monSet)
+		if (money && !monSet)
 		{
 			// Collected when the cube is within 0.53 on z and between 0 and 0.9 in height.
 			if (transform.position.z > cube.position.z - 0.53f && transform.position.z < cube.position.z + 0.53f
@@ -39,9 +38,8 @@ public class MoneyServer : MonoBehaviour
 				textMoney.SendMessage("UP");
 			}
 			// Spins by a fixed amount per frame, so speed depends on frame rate.
-			float angleY = money.eulerAngles.y + 0.4f;
 			Vector3 eulerAngles = money.eulerAngles;
-			eulerAngles.y = angleY;
+			eulerAngles.y += 0.4f;
 			money.eulerAngles = eulerAngles;
 		}
 	}

@@ -18,14 +18,12 @@ public class MoneyText : MonoBehaviour
 		while (textPos.position.y < 3.4f)
 		{
 			// Alpha is 1 at y 0 and 0 at y 2.8, going negative above that.
-			float alpha = (2.8f - textPos.position.y) / 2.8f;
 			Color color = textMesh.color;
-			color.a = alpha;
+			color.a = (2.8f - textPos.position.y) / 2.8f;
 			textMesh.color = color;
 			// Each step covers a fiftieth of the remaining gap, so the motion slows near 3.4.
-			float y = textPos.position.y + (3.4f - textPos.position.y) / 50f;
 			Vector3 position = textPos.position;
-			position.y = y;
+			position.y += (3.4f - textPos.position.y) / 50f;
 			textPos.position = position;
 			// Destroying at 3.2 ends the coroutine before the 3.4 exit is reached.
 			if (textPos.position.y > 3.2f)

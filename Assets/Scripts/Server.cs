@@ -131,33 +131,33 @@ public class Server : MonoBehaviour
         if (trenerObj.activeSelf == true && tutorClick > 3)
         {
             var trenerColor = trener.color;
-            trenerColor.a = trener.color.a - 0.25f;
+            trenerColor.a -= 0.25f;
             trener.color = trenerColor;
             if (trener.color.a <= 0)
                 counJumpText.gameObject.SetActive(true);
         }
 
-        GameObject cube = null;
+        GameObject nextFloor = null;
 
         // Picks the floor with the greatest z that is still below the cube's z, which is the next
-        // platform ahead. With no tagged floor ahead, cube stays null and SendMessage throws. The
-        // byte index wraps past 255 floors.
-        for (byte iCube = (byte)0; iCube < floorArr.Length; iCube++)
+        // platform ahead. With no tagged floor ahead, nextFloor stays null and SendMessage throws.
+        // The byte index wraps past 255 floors.
+        for (byte iFloor = 0; iFloor < floorArr.Length; iFloor++)
         {
-            if(cube)
+            if(nextFloor)
             {
-                if(floorArr[iCube].transform.position.z < this.cube.position.z)
-                    if (floorArr[iCube].transform.position.z > cube.transform.position.z)
-                        cube = floorArr[iCube];
+                if(floorArr[iFloor].transform.position.z < cube.position.z)
+                    if (floorArr[iFloor].transform.position.z > nextFloor.transform.position.z)
+                        nextFloor = floorArr[iFloor];
             }
-            else if (floorArr[iCube].transform.position.z < this.cube.position.z)
+            else if (floorArr[iFloor].transform.position.z < cube.position.z)
             {
-                cube = floorArr[iCube];
+                nextFloor = floorArr[iFloor];
             }
         }
         // That floor is expected to set floorSmall, floorBig and floorPos and call back
         // CheckFloorFinal.
-        cube.SendMessage("CheckFloor");
+        nextFloor.SendMessage("CheckFloor");
     }
 
     /// <summary>
@@ -221,9 +221,8 @@ public class Server : MonoBehaviour
                 yield return null;
             }
             speedInvers = false;
-            var offCubeZ = floorPos.position.z - deadZ;
             var offVectorCube = cube.position;
-            offVectorCube.z = offCubeZ;
+            offVectorCube.z = floorPos.position.z - deadZ;
             cube.position = offVectorCube;
             moved = false;
 
@@ -269,9 +268,9 @@ public class Server : MonoBehaviour
             {
                 // Hop height is 0.635 at both ends of the arc and peaks at 2.135 halfway, since x
                 // runs from rotStep down to 0.
-                var pi = Mathf.Abs(1.5f* Mathf.Sin(- StepSin * x + Mathf.PI))+ 0.63500f;
-                var v5 = cube.position; v5.y = pi;
-                cube.position = v5;
+                var vectorHop = cube.position;
+                vectorHop.y = Mathf.Abs(1.5f* Mathf.Sin(- StepSin * x + Mathf.PI))+ 0.63500f;
+                cube.position = vectorHop;
             }
         }
     }
@@ -323,9 +322,8 @@ public class Server : MonoBehaviour
         while (!moved && cube && floorChild)
         {
 
-            var offset = floorChild.position.y + 0.8682249f;
             var vectorOffset = cube.position;
-            vectorOffset.y = offset;
+            vectorOffset.y = floorChild.position.y + 0.8682249f;
             cube.position = vectorOffset;
 
             yield return new WaitForSeconds(0.01f);
@@ -401,15 +399,14 @@ public class Server : MonoBehaviour
             PlayerPrefs.SetInt("TRENER", 1);
         
         
-        cube.GetComponent<Transform>().gameObject.SendMessage("SETINBOARD");
+        cube.gameObject.SendMessage("SETINBOARD");
 
         // The fall speeds up by 0.1 per step, up to 0.7 per 0.01 s, and is clamped at y = -7
         // before the camera follows.
         while (cube.position.y > -7)
         {
-            var offY = cube.position.y - offdown;
             var vectorY = cube.position;
-            vectorY.y = offY;
+            vectorY.y -= offdown;
             cube.position = vectorY;
             if (offdown < 0.7f) offdown += 0.1f;
 
@@ -418,10 +415,9 @@ public class Server : MonoBehaviour
 
         speed = 0;
 
-        var upCam = -7;
-        var vectorCam = cube.position;
-        vectorCam.y = upCam;
-        cube.position = vectorCam;
+        var vectorCube = cube.position;
+        vectorCube.y = -7;
+        cube.position = vectorCube;
 
         rotStep = 0;
         x = 0;
@@ -430,9 +426,8 @@ public class Server : MonoBehaviour
 
         while (cube.position.y > -30)
         {
-            var offY = cube.position.y - offdown;
             var vectorY = cube.position;
-            vectorY.y = offY;
+            vectorY.y -= offdown;
             cube.position = vectorY;
             if (offdown < 0.7f) offdown += 0.1f;
 
@@ -447,11 +442,11 @@ public class Server : MonoBehaviour
     {
         // The shop icon is flagged NEW if any item is affordable with saved money or unlocked by
         // the high score and has not yet been marked as seen.
-        for(byte i = (byte)0; i < shopPriceMoney.Length; i++)
+        for(byte i = 0; i < shopPriceMoney.Length; i++)
             if (shopPriceMoney[i] <= PlayerPrefs.GetInt("MONEY") && PlayerPrefs.GetInt("SHOWSHOPMON" + i) == 0)
                 shopSprite.sprite = shopSpNEW;
 
-        for (byte i = (byte)0; i < shopPriceRecord.Length; i++)
+        for (byte i = 0; i < shopPriceRecord.Length; i++)
             if (shopPriceRecord[i] <= PlayerPrefs.GetInt("HIGHTSCORE") && PlayerPrefs.GetInt("SHOWSHOPSCORE" + i) == 0)
                 shopSprite.sprite = shopSpNEW;
 
@@ -487,16 +482,14 @@ public class Server : MonoBehaviour
         {
             // Each step covers a quarter of the remaining gap to 6.28, which never closes in
             // floats, so the loop stops within 0.01 of it and the final snap finishes.
-            var offsetCam = cameraPos.position.y - (cameraPos.position.y - 6.28f) / 4;
             var offCamVec = cameraPos.position;
-            offCamVec.y = offsetCam;
+            offCamVec.y -= (cameraPos.position.y - 6.28f) / 4;
             cameraPos.position = offCamVec;
             yield return new WaitForSeconds(0.01f);
         }
 
-        var camOff = 6.28f;
         var camVec = cameraPos.position;
-        camVec.y = camOff;
+        camVec.y = 6.28f;
         cameraPos.position = camVec;
 
     }
@@ -511,9 +504,8 @@ public class Server : MonoBehaviour
 
         while (cameraPos.position.y > -7)
         {
-            var offY = cameraPos.position.y - offdowncam;
             var vectorY = cameraPos.position;
-            vectorY.y = offY;
+            vectorY.y -= offdowncam;
             cameraPos.position = vectorY;
             if (offdowncam < 1) offdowncam += 0.05f;
 
@@ -621,9 +613,8 @@ public class Server : MonoBehaviour
 
         while (cameraPos.position.y > -7)
         {
-            var offY = cameraPos.position.y - offdowncam;
             var vectorY = cameraPos.position;
-            vectorY.y = offY;
+            vectorY.y -= offdowncam;
             cameraPos.position = vectorY;
             if (offdowncam < 1) offdowncam += 0.05f;
 

@@ -16,8 +16,7 @@ public class StartSkin : MonoBehaviour
 	    byte skinRand = (byte)Random.Range(0,skinsArr.Length);
         cubeSkin.mesh = skinsArr[skinRand];
         cubeSkinMat.material = skinsMatArr[skinRand];
-        int TrAngle = (int)AngleArr[skinRand];
-        var v2 = cubeTr.eulerAngles; v2.y = TrAngle;
-        cubeTr.eulerAngles = v2;
+        var angles = cubeTr.eulerAngles; angles.y = AngleArr[skinRand];
+        cubeTr.eulerAngles = angles;
 	}
 }

@@ -15,7 +15,7 @@ public class translate : MonoBehaviour {
 	/// </summary>
 	public void FixedUpdate () {
 		//уничтожение
-			if (!(floor.GetComponent<Transform>().position.z <= 0)){
+			if (!(floor.position.z <= 0)){
 				Destroy (gameObject);
 			}
 	}
