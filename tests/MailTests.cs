@@ -1,4 +1,4 @@
-// Job 14: the report mail reaches a real SMTP server on this machine over STARTTLS.
+// The report mail reaches a real SMTP server on this machine over STARTTLS.
 using System;
 using System.Diagnostics;
 using System.IO;

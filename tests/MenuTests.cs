@@ -1,4 +1,4 @@
-// Jobs 5 to 8: the leaderboard, the shop, pause and sound.
+// The leaderboard, the shop, pause and sound.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 11 to 13, 15 and 16: ads, the no-ads purchase, sharing, reset and quit.
+// Ads, the no-ads purchase, sharing, reset and quit.
 using System;
 using System.Reflection;
 using OnePF;

@@ -1,4 +1,4 @@
-// Jobs 1 to 4, 9 and 10: the start, a run, hazards and crystals, death, the tutorial and the HUD.
+// The start, a run, hazards and crystals, death, the tutorial and the HUD.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
