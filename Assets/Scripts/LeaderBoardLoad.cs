@@ -28,9 +28,9 @@ public class LeaderBoardLoad : MonoBehaviour
 			}
 			else
 			{
-				Color color2 = ScoreListScore[posScore].color;
-				color2.a = 0f;
-				ScoreListScore[posScore].color = color2;
+				Color color = ScoreListScore[posScore].color;
+				color.a = 0f;
+				ScoreListScore[posScore].color = color;
 			}
 		}
 	}
